@@ -28,8 +28,6 @@ public class Datas : MonoBehaviour
 		if (PlayerPrefs.HasKey("shootObject"))
 		{
 			
-			// The loaded value comes from "language", but SaveData writes to "languate", so the
-			// copy read here is the one ChangeLanguage stores.
 			Datas.language = PlayerPrefs.GetInt("language");
 			
 			Datas.shootObject = PlayerPrefs.GetInt("shootObject");
@@ -61,7 +59,7 @@ public class Datas : MonoBehaviour
 	/// </summary>
 	public static void SaveData()
     {
-		PlayerPrefs.SetInt("languate",Datas.language);
+		PlayerPrefs.SetInt("language",Datas.language);
 		PlayerPrefs.SetInt("shootObject", Datas.shootObject);
 		PlayerPrefs.SetInt("buildObject", Datas.buildObject);
 		PlayerPrefs.SetInt("sliderMassVal", Datas.sliderMassVal);

@@ -112,9 +112,9 @@ public class LoadLevel : MonoBehaviour
         else if (Datas.shootObject == 10)
         { imgShoot.sprite = imgWhiteHole1; }
         else if (Datas.shootObject == 11)
-        { imgShoot.sprite = imgWhiteHole1; }
+        { imgShoot.sprite = imgWhiteHole2; }
         else if (Datas.shootObject == 12)
-        { imgShoot.sprite = imgWhiteHole1; }
+        { imgShoot.sprite = imgWhiteHole3; }
     }
 
     /// <summary>
