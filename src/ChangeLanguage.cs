@@ -14,10 +14,11 @@ public class ChangeLanguage : MonoBehaviour
 
     public void changeLanguage()
     {
-        // On first use the stored language is seeded to English before it is read.
+        // On first use the stored language is seeded to Russian, which a missing key reads as
+        // elsewhere, so the first press switches to English.
         if (!PlayerPrefs.HasKey("language"))
         {
-            PlayerPrefs.SetInt("language", 1);
+            PlayerPrefs.SetInt("language", 0);
         }
         Datas.language = PlayerPrefs.GetInt("language");
 

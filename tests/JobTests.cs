@@ -66,7 +66,7 @@ public class JobTests : IDisposable
 		Assert.Equal(20, Camera.main.transform.eulerAngles.y, 3);
 	}
 
-	// Job 2: seeded to English, so the first press of either button gives Russian; both wrap.
+	// Job 2: seeded to Russian, so the first press gives English; both buttons wrap.
 	[Fact]
 	public void LanguageToggleSeedsFlipsStoresAndRelabels()
 	{
@@ -74,7 +74,7 @@ public class JobTests : IDisposable
 		Scenes.Open(0);
 		string[] russian = { "Русский", "Начать", "Башня", "Tower" };
 		string[] english = { "English", "Start", "Tower", "Tower" };
-		foreach ((int button, string[] shown) in new[] { (1, russian), (1, english), (0, russian), (0, english) })
+		foreach ((int button, string[] shown) in new[] { (1, english), (1, russian), (0, english), (0, russian) })
 		{
 			Scenes.languageButtons[button].changeLanguage();
 			Assert.Equal(shown, Menu());
