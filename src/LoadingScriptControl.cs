@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine.SceneManagement;
 using System.Collections;
 using UnityEngine.UI;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Hides the menu and shows a progress bar while a scene loads asynchronously.
