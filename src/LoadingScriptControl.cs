@@ -35,7 +35,7 @@ public class LoadingScriptControl : MonoBehaviour
 			// as 100%; for example, 0.45 shows as 50%.
 			float progress = Mathf.Clamp01(operation.progress / 0.9f);
 			slider.value = progress;
-			text.text = string.Empty + (int)(progress * 100) + "%";
+			text.text = (int)(progress * 100) + "%";
 			yield return null;
 		}
 	}
