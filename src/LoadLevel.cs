@@ -76,11 +76,11 @@ public class LoadLevel : MonoBehaviour
         // Only objects tagged "block" that exist at this point get the mass value; every one of
         // them needs a Rigidbody.
         GameObject[] blocks = GameObject.FindGameObjectsWithTag("block");
-        foreach (GameObject gameObject in blocks)
+        foreach (GameObject block in blocks)
         {
             // The integer slider value becomes the mass directly, so a slider at 3 gives 3 units
             // of mass.
-            gameObject.GetComponent<Rigidbody>().mass = Datas.sliderMassVal;
+            block.GetComponent<Rigidbody>().mass = Datas.sliderMassVal;
         }
 
     }
